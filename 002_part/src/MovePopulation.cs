@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Records the start position so reverseAnim can send destPoint back there.
+/// </summary>
+public class MovePopulation : MonoBehaviour
+{
+	public GameObject destPoint;
+
+    Vector3 iniPos;
+    float currentAngle;
+	public float time;
+	// Use this for initialization
+	void Start ()
+    {
+		
+        animatePopulation();
+        currentAngle = gameObject.transform.eulerAngles.y;
+       
+	}
+
+    void animatePopulation()
+    {
+        iniPos = gameObject.transform.position;
+    }
+    void reverseAnim()
+    {
+				
+        // Turns around by 180 degrees of yaw, then re-captures the current position as the new
+        // start.
+        currentAngle = currentAngle + 180f;
+        gameObject.transform.rotation = Quaternion.Euler(0f, currentAngle, 0f);
+        destPoint.transform.position = iniPos;
+        animatePopulation();
+    }
+
+}
