@@ -159,8 +159,8 @@ public class Controlls : MonoBehaviour {
 	
 	public void MyCameraSetting(float localCameraDistance,float localCameraheight)
 	{
-		(GameObject.Find("Camera").GetComponent(typeof(SmoothFollow)) as SmoothFollow).distance=localCameraDistance; 
-		(GameObject.Find("Camera").GetComponent(typeof(SmoothFollow)) as SmoothFollow).height=localCameraheight;
+		(GameObject.Find("Camera").GetComponent(typeof(RCCCarCamera)) as RCCCarCamera).distance=localCameraDistance; 
+		(GameObject.Find("Camera").GetComponent(typeof(RCCCarCamera)) as RCCCarCamera).height=localCameraheight;
 	}
 	
 	public void Awake()
@@ -551,6 +551,7 @@ public class Controlls : MonoBehaviour {
 					if(GameManager.Instance.currentLevel==3 || GameManager.Instance.currentLevel==4 ||GameManager.Instance.currentLevel==6 || GameManager.Instance.currentLevel==7||GameManager.Instance.currentLevel==8 || GameManager.Instance.currentLevel==9 ||GameManager.Instance.currentLevel==10)
 					{
 						barStatus=true;
+						StartCoroutine(Level_Complete_Bar_Method());
 						levelCompleteBarObj.SetActive(true);
 						Debug.Log("Value of StatusBar____________________________________"+statusBarValue);
 					}

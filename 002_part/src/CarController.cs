@@ -347,6 +347,16 @@ public class  CarController : MonoBehaviour
 				}
 				
 		}
+		void OnCollisionEnter (Collision collision)
+		{
+				// One damage per hit; further hits are ignored until Update re-enables collisions 0.5 s later.
+				if (isCollisionEnable) {
+						isCollisionEnable = false;
+						timeToCollide = Time.timeSinceLevelLoad;
+						GameManager.Instance.damagePlayer++;
+						carIdle_audio.PlayOneShot (crashsound);
+				}
+		}
 		public void stopAllSounds(){
 				carIdle_audio.Stop();
 		}

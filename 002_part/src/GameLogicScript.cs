@@ -490,6 +490,7 @@ public class GameLogicScript : MonoBehaviour {
         GameObject.Find("Camera").GetComponent<RCCCarCamera>().height = localHeight;
         GameObject.Find("Camera").GetComponent<RCCCarCamera>().distance = localDistance;
         GameObject.Find("Camera").GetComponent<RCCCarCamera>().playerCar = playerObj.transform;
+        playerObj.GetComponent<CarController>().isGameStarted(true);
     }
 
     void all_Hide_On_Start_Method(GameObject[] hideGameobject) {

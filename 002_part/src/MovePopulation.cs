@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Records the start position so reverseAnim can send destPoint back there.
+/// Walks to destPoint over time seconds; reverseAnim then turns round and walks back to the start.
 /// </summary>
 public class MovePopulation : MonoBehaviour
 {
@@ -22,6 +22,7 @@ public class MovePopulation : MonoBehaviour
     void animatePopulation()
     {
         iniPos = gameObject.transform.position;
+        iTween.MoveTo(gameObject, iTween.Hash("position", destPoint.transform.position, "time", time, "oncomplete", "reverseAnim"));
     }
     void reverseAnim()
     {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Only logs contact from colliders whose object name contains "Player".
+/// Contact from a collider whose object name contains "Player" is logged and flags the port as reached.
 /// </summary>
 public class TargetOnTrigger : MonoBehaviour
 {
@@ -19,6 +19,7 @@ public class TargetOnTrigger : MonoBehaviour
 				if (c.GetComponent<Collider>().gameObject.name.Contains("Player"))
 				{
 						Debug.Log("Car Collides");
+						GameManager.Instance.collideWithPort = true;
 						
 		}
 	}
