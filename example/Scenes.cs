@@ -53,6 +53,7 @@ public static class Scenes
 	{
 		SelectionScript selection = With<SelectionScript>(Obj("Selection"));
 		selection.lockArray = Many("Lock", 10);
+		selection.lockArray[0].SetActive(false);
 		selection.storyBoard = Many("StoryBoard", 10);
 		Objs("LoadingBarUpper", "BackLoading");
 		Sounds("SM_ButtonSound");

@@ -100,7 +100,8 @@ namespace UnityEngine
 		internal static void Step(Coroutine c)
 		{
 			c.frame = frame;
-			if (c.done || !c.routine.MoveNext()) { c.done = true; return; }
+			try { if (c.done || !c.routine.MoveNext()) { c.done = true; return; } }
+			catch (Exception e) { c.done = true; LogError(e); return; }
 			c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.timeAsDouble + w.seconds - 1e-6 : 0;
 		}
 
@@ -124,8 +125,11 @@ namespace UnityEngine
 			MethodInfo m = FindMethod(b.GetType(), name);
 			if (m == null) return null;
 			try { return m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			catch (TargetInvocationException e) { LogError(e.InnerException); return null; }
 		}
+
+		/// <summary>As the engine does, an exception in a script's event is logged and play goes on.</summary>
+		static void LogError(Exception e) { Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + " at " + e.StackTrace?.Split('\n')[0].Trim()); }
 
 		/// <summary>Sends a message, as the engine does for its own events, to every script of the object that has it.</summary>
 		public static void Broadcast(GameObject o, string name, object arg = null)
