@@ -125,10 +125,11 @@ public static class Scenes
 
 		LoadingNextLevel loading = With<LoadingNextLevel>(Obj("LoadingManager"));
 		loading.levelpre = Obj("LevelPre");
+		loading.levelpre.SetActive(false);
 		loading.storyBoarad = Many("NextStoryBoard", 10);
 		Obj("LoadingNextLevel");
 
-		With<Look>(Obj("Arrow")).directionalArrow = Enumerable.Range(0, 10).Select(i => Obj("ArrowTarget" + (i + 1), 100 * i, 0, 500)).ToArray();
+		With<Look>(Obj("Arrow")).directionalArrow = Enumerable.Range(0, 10).Select(i => Obj("ArrowTarget" + (i + 1), 100 * (i + 1), 0, 500)).ToArray();
 		With<LevelPins>(Obj("LevelPins"));
 		Objs("BankPin", "MallPin", "ParkPin", "PoliceStationPin");
 		With<ShakeCar>(Obj("ShakeCar"));

@@ -50,6 +50,8 @@ public abstract class GameTest : IDisposable
 	protected static void Delivery(int level, int saved = 10)
 	{
 		PlayerPrefs.SetInt("trackcounter", saved);
+		Engine.LoadLevel(0);
+		Engine.Frame();
 		Press("MainObject", "SelectModeUp", 2);
 		Engine.Frame();
 		Press("Selection", "SelectTrack", level);
@@ -61,6 +63,14 @@ public abstract class GameTest : IDisposable
 	{
 		Game.currentLevel = level;
 		Engine.LoadLevel(3);
+		Engine.Frame();
+	}
+
+	/// <summary>Drives the active vehicle into the active stop marker.</summary>
+	protected static void ReachStop()
+	{
+		ActiveVehicle().transform.position = GameObject.Find("DryPort").transform.position;
+		Engine.Frame();
 		Engine.Frame();
 	}
 
