@@ -65,10 +65,10 @@ public static class Scenes
 		With<Rigidbody>(v).mass = 1500;
 		Box(v, 3, 3, 8);
 		CarController car = With<CarController>(v);
-		car.wheels = Enumerable.Range(0, 4).Select(i => { GameObject w = Obj(name + " Wheel" + i, x, 9, 0); With<WheelCollider>(w); return w.transform; }).ToArray();
+		car.wheels = Enumerable.Range(0, 4).Select(i => { GameObject w = Obj(name + "Wheel" + i, x, 9, 0); With<WheelCollider>(w); return w.transform; }).ToArray();
 		car.frdisks = car.wheels.Take(2).ToArray();
 		car.tyre = car.wheels;
-		car.lights = Obj(name + " BrakeLights");
+		car.lights = Obj(name + "BrakeLights");
 		car.crashsound = new AudioClip { name = "Crash" };
 		UpdateText text = With<UpdateText>(v);
 		text.speedText = GameObject.Find("SpeedText").GetComponent<Text>();
@@ -87,6 +87,7 @@ public static class Scenes
 		Box(gear, 2, 2, 1);
 		With<Animation>(gear);
 		Box(Obj("Gear_Base", -3, -1003, 5), 2, 2, 1);
+		Box(Obj("Wall", 0, 10, -40), 20, 5, 1);
 		GameObject tanker = Vehicle("MilkTankerPlayer", 0), truck = Vehicle("TruckPlayer", 100), van = Vehicle("MilkVanPlayer", 200);
 		GameObject camera = Obj("Camera");
 		With<Camera>(camera);

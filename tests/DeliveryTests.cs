@@ -174,11 +174,9 @@ public class DeliveryGameTests : GameTest
 	[Fact]
 	public void FiveCrashesEndTheGame()
 	{
-		Delivery(2);
-		GameObject truck = Obj("TruckPlayer"), wall = new GameObject("Wall");
-		wall.AddComponent<BoxCollider>().size = new Vector3(5, 5, 1);
-		wall.transform.position = new Vector3(100, 10, -30);
-		void Hit() { truck.transform.position = wall.transform.position; Engine.Frame(); truck.transform.position = new Vector3(100, 10, 0); Engine.Frame(); }
+		Delivery(1);
+		GameObject tanker = Obj("MilkTankerPlayer");
+		void Hit() { tanker.transform.position = Obj("Wall").transform.position; Engine.Frame(); tanker.transform.position = new Vector3(0, 10, 0); Engine.Frame(); }
 		Hit();
 		Hit();
 		Assert.Equal(1, Game.damagePlayer);

@@ -131,8 +131,8 @@ namespace UnityEngine
 		/// <summary>As the engine does, an exception in a script's event is logged and play goes on.</summary>
 		static void LogError(Exception e) { Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + " at " + e.StackTrace?.Split('\n')[0].Trim()); }
 
-		/// <summary>Sends a message, as the engine does for its own events, to every script of the object that has it.</summary>
-		public static void Broadcast(GameObject o, string name, object arg = null)
+		/// <summary>Sends an engine event to every script of the object that has it.</summary>
+		static void Broadcast(GameObject o, string name, object arg = null)
 		{
 			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList()) Call(b, name, arg);
 		}
