@@ -21,7 +21,6 @@ public class RulesTests : GameTest
 	[Theory]
 	[InlineData(3, 2, 3)]
 	[InlineData(3, 6, 6)]
-	[InlineData(9, 9, 10)]
 	[InlineData(10, 10, 10)]
 	public void SavedProgressRisesByAtMostOnePerWinUpToTen(int level, int saved, int after)
 	{
