@@ -59,10 +59,10 @@ namespace UnityEngine
 		public float mass = 1;
 	}
 
-	public class Collider : Behaviour
+	public abstract class Collider : Behaviour
 	{
 		public bool isTrigger;
-		public virtual Bounds bounds { get { return new Bounds(transform.position, new Vector3(0, 0, 0)); } }
+		public abstract Bounds bounds { get; }
 	}
 
 	public class BoxCollider : Collider
