@@ -206,6 +206,7 @@ public static class Scenes
 		controls.busFalme = Obj("BusFlame");
 		controls.busSmoke = Obj("BusSmoke");
 		controls.starObjArry = Many("Star", 3);
+		foreach (GameObject shownLater in controls.storyBoardArry.Concat(controls.starObjArry)) shownLater.SetActive(false);
 		controls.levelCompleteBarObj = Obj("LevelCompleteBar");
 		controls.directionalArrowArry = Many("DirectionalArrow", 3);
 

@@ -5,17 +5,18 @@ using Xunit;
 public class RulesTests : GameTest
 {
 	[Theory]
-	[InlineData(100, 2)]
-	[InlineData(130, 1)]
-	[InlineData(142, 0)]
-	public void StarsComeFromTheSecondsLeft(float driving, int stars)
+	[InlineData(2, 100, 2)]
+	[InlineData(2, 130, 1)]
+	[InlineData(2, 142, 0)]
+	[InlineData(3, 216, 0)]
+	public void StarsComeFromTheSecondsLeft(int scene, float driving, int stars)
 	{
-		Delivery(2);
+		if (scene == 3) PoliceBus(1); else Delivery(2);
 		Engine.Run(driving);
-		ReachStop();
-		Engine.Run(4.1f);
+		if (scene == 3) Press("Controlls", "gameWin"); else { ReachStop(); Engine.Run(4.1f); }
 		Assert.True(Game.winG);
-		Assert.Equal(stars, Script<GameLogicScript>("GameLogic").starObjArry.Count(star => star.activeSelf));
+		GameObject[] starObjArry = scene == 3 ? Script<Controlls>("Controlls").starObjArry : Script<GameLogicScript>("GameLogic").starObjArry;
+		Assert.Equal(stars, starObjArry.Count(star => star.activeSelf));
 	}
 
 	[Theory]
