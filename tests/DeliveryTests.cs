@@ -85,6 +85,11 @@ public class DeliveryGameTests : GameTest
 		Assert.InRange(Game.timerTime, 100, 101);
 		Assert.False(Game.FuelEmpty);
 		Assert.Equal(0, Obj("Controls").transform.position.x);
+		Press("GameLogic", "replayBtn");
+		Engine.Run(150);
+		Press("GameLogic", "buyFuelFree");
+		Engine.Run(2.1f);
+		Assert.Equal(2, Count("Buy Fuel Triggered..."));
 	}
 
 	[Theory]
@@ -218,6 +223,11 @@ public class DeliveryGameTests : GameTest
 		Engine.Frame();
 		Assert.Equal(10, wheels[0].steerAngle, 3);
 		Assert.Equal(10, wheels[0].transform.eulerAngles.y, 3);
+		Script<CarController>("TruckPlayer").isFourWheelDrive = true;
+		Engine.Run(1);
+		Input.AddTouch(3, 0);
+		Engine.Frame();
+		Assert.Equal(0, wheels[0].motorTorque);
 	}
 
 	[Fact]

@@ -31,6 +31,7 @@ public class PoliceBusTests : GameTest
 		Assert.True(Obj("ToturialTransmision").activeSelf);
 		PoliceBus(7);
 		Assert.True(Obj("CarBunkerPlayer").activeSelf);
+		Assert.Equal(230f / 7, Game.life);
 		Assert.False(Obj("BusPlayer").activeSelf);
 		PoliceBus(10);
 		Assert.Equal(new Vector3(164, 0.999f, 412), Obj("CarBunkerPlayer").transform.position);

@@ -277,6 +277,8 @@ public class Controlls : MonoBehaviour {
 			childs = 5f;
 		else if(GameManager.Instance.currentLevel == 6)
 			childs = 6f;
+		else
+			childs = GameManager.Instance.currentLevel;
 		
 		// Life and van speed shrink as levels rise: level 1 gives life 230 and vanMove 2, level 4
 		// gives 57.5 and 0.5.
@@ -513,7 +515,7 @@ public class Controlls : MonoBehaviour {
 		else if(GameManager.Instance.startTimer==true && !GameManager.Instance.pauseStatus && GameManager.Instance.selectedMode==2 ){
 			if(GameManager.Instance.gameFreeMode == false)
 			{
-			 	lapTime-=0.02f;	
+			 	lapTime-=Time.deltaTime;	
 			}
 			GameManager.Instance.timerTime = lapTime;
 		// isFuelReserve keeps the low-fuel warning sound from restarting every frame below 30.

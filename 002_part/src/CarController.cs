@@ -197,6 +197,11 @@ public class  CarController : MonoBehaviour
 												}
 										}
 								}
+								// A release off the pedals, or over nothing, lets go of them too.
+								if(Input.GetMouseButtonUp(0)){
+										apply_brakes = false;
+										apply_gas = false;
+								}
 								// touchDown was just set false and nothing in this branch sets it,
 								// so the pitch only falls here.
 								if(touchDown){
@@ -312,12 +317,15 @@ public class  CarController : MonoBehaviour
 								GetCollider(1).steerAngle = Input.acceleration.x*20;
 						}
 						// Wheel indices 0 and 1 are front and steer; 2 and 3 are rear and always
-						// driven. Front motor torque is set only when four-wheel drive is on.
+						// driven. Front motor torque is set only when four-wheel drive is on, and
+						// braking cuts it on all four.
 						if (brake > 0) {
 								GetCollider (0).brakeTorque = brake;
 								GetCollider (1).brakeTorque = brake;
 								GetCollider (2).brakeTorque = brake;
 								GetCollider (3).brakeTorque = brake;
+								GetCollider (0).motorTorque = 0;
+								GetCollider (1).motorTorque = 0;
 								GetCollider (2).motorTorque = 0;
 								GetCollider (3).motorTorque = 0;
 						} else {
@@ -370,8 +378,8 @@ public class  CarController : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// Locks all four wheels with torque of mass × 0.9, ten times the driving brake. Front
-		/// motor torque is left as it was.
+		/// Locks all four wheels with torque of mass × 0.9, ten times the driving brake, and cuts
+		/// motor torque on all four.
 		/// </summary>
 		private void Pause (bool val)
 		{
@@ -384,6 +392,8 @@ public class  CarController : MonoBehaviour
 				GetCollider (1).brakeTorque = GetComponent<Rigidbody>().mass * 0.9f;
 				GetCollider (2).brakeTorque = GetComponent<Rigidbody>().mass * 0.9f;
 				GetCollider (3).brakeTorque = GetComponent<Rigidbody>().mass * 0.9f;
+				GetCollider (0).motorTorque = 0;
+				GetCollider (1).motorTorque = 0;
 				GetCollider (2).motorTorque = 0;
 				GetCollider (3).motorTorque = 0;
 		}

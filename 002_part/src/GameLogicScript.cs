@@ -569,7 +569,7 @@ public class GameLogicScript : MonoBehaviour {
                 // The bar grows to a local x scale of 1.9 over 4 seconds. iTween then calls
                 // HidetheLevelBar by name on this object, which sets the scale back to 0 and hides
                 // the bar, so renaming that method breaks the reset.
-                iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "easeType", "islocal", true, iTween.EaseType.linear, "time", 4f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));                
+                iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "islocal", true, "easeType", iTween.EaseType.linear, "time", 4f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));                
                 yield return new WaitForSeconds(4f);
             }
 
@@ -607,7 +607,7 @@ public class GameLogicScript : MonoBehaviour {
         levelCompleteBarObj.SetActive(true);
         // The bar grows for 5 seconds, but the win flag is raised after 4, so the win dialog
         // appears before the bar finishes growing.
-        iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "easeType", "islocal", true, iTween.EaseType.linear, "time", 5f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
+        iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "islocal", true, "easeType", iTween.EaseType.linear, "time", 5f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
         
         yield return new WaitForSeconds(4);
         youWin=true;
@@ -615,7 +615,7 @@ public class GameLogicScript : MonoBehaviour {
     IEnumerator DropMilkBottle_WaitMethod(float wait) {
         
         levelCompleteBarObj.SetActive(true);
-        iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "easeType", "islocal", true, iTween.EaseType.linear, "time", 5f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
+        iTween.ScaleTo(GameObject.Find("LevelProBar"), iTween.Hash("x", 1.9, "islocal", true, "easeType", iTween.EaseType.linear, "time", 5f, "onComplete", "HidetheLevelBar", "oncompletetarget", gameObject));
        
         yield return new WaitForSeconds(5f);
         //Droping characters and door open
@@ -795,7 +795,6 @@ public class GameLogicScript : MonoBehaviour {
          
          Debug.Log("Enter in Fuel Run Out");
          ConsoliAds.Instance.ShowRewardedVideo(5);
-         GameObject.Find("FuelRunout").transform.localPosition = new Vector3(900, 0, 6.9f);
        
     }
     //Reward for Free fuel Refill
@@ -803,12 +802,21 @@ public class GameLogicScript : MonoBehaviour {
     {
 
         Debug.Log("Enter in Video_________________");
+        // The fuel dialog stays up until the reward comes, so an ad closed early leaves its
+        // choices in place.
+        GameObject.Find("FuelRunout").transform.localPosition = new Vector3(900, 0, 6.9f);
         // iTween calls ExtendTime by its string name once the dialog has moved, so the refill
         // happens only after this 2-second move finishes.
-        iTween.MoveTo(GameObject.Find("BuyFuelDiaLog"), iTween.Hash("x", 200, "easeType", "islocal", true, iTween.EaseType.linear, "time", 2f, "onComplete", "ExtendTime", "oncompletetarget", gameObject));
+        iTween.MoveTo(GameObject.Find("BuyFuelDiaLog"), iTween.Hash("x", 200, "islocal", true, "easeType", iTween.EaseType.linear, "time", 2f, "onComplete", "ExtendTime", "oncompletetarget", gameObject));
 
         
 
+    }
+
+    // A reloaded scene subscribes its own instance in Start, so this one must leave.
+    void OnDestroy()
+    {
+        ConsoliAds.onRewardedVideoAdCompletedEvent -= OnSuperSonicRewardedVideoAdReward;
     }
 
     void ExtendTime()

@@ -245,6 +245,7 @@ public class MainMenuScript : MonoBehaviour {
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus)
 		{
+				if(!pauseStatus) return;
 				Debug.Log("Game is exit from MainMenu  scene****************************************************************");
 				ConsoliAds.Instance.LogEvent("ExitGame", "MainMenuScene", "Game is Exit", 0);
 		}

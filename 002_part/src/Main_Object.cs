@@ -13,7 +13,8 @@ public class Main_Object : MonoBehaviour {
 
 	void OnApplicationPause(bool pauseStatus){
 		
-		// Logs the exit event on every pause change Unity reports, always with value 0.
+		// Logs the exit event when the app goes to the background, always with value 0.
+		if(!pauseStatus) return;
 		ConsoliAds.Instance.LogEvent ("ExitGame", "FinalScene", "Game is Exit", 0);
 	}
 }

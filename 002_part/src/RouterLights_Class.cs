@@ -20,7 +20,7 @@ public class RouterLights_Class : MonoBehaviour {
 		if (GameManager.Instance.routerLightStatus == false) {
 			routerBlueLight.SetActive (false);
 			routerRedLight.SetActive (false);
-			StopCoroutine (Router_Flash_Light ());
+			StopAllCoroutines ();
 			// Resetting temp lets up to two flash loops start again once the status turns true.
 			temp = 0;
 		} else if (GameManager.Instance.routerLightStatus == true && temp <= 1) {
@@ -35,8 +35,7 @@ public class RouterLights_Class : MonoBehaviour {
 	{
 		temp = temp + 1;
 
-		// The loop ends at its next check after the status goes false; Update then hides both
-		// lights.
+		// Update stops the loop as soon as the status goes false and hides both lights.
 		while (GameManager.Instance.routerLightStatus == true) {
 			Debug.Log ("While Loop to print Light Status_______________________________________________");
 			yield return new WaitForSeconds (0.5f);	

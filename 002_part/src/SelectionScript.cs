@@ -111,6 +111,7 @@ public class SelectionScript : MonoBehaviour {
     }
 	void OnApplicationPause(bool pauseStatus)
 	{
+		if(!pauseStatus) return;
 		Debug.Log("Game is exit from Selection  scene****************************************************************");
 		ConsoliAds.Instance.LogEvent("ExitGame", "SelectionScene", "Game is Exit", 0);
 	}

@@ -114,9 +114,9 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopCoroutine(IEnumerator routine)
+		public void StopAllCoroutines()
 		{
-			foreach (Coroutine c in Engine.Coroutines.Where(c => c.routine == routine)) c.done = true;
+			foreach (Coroutine c in Engine.Coroutines.Where(c => c.owner == this)) c.done = true;
 		}
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's runtime, done plainly: scenes registered by index and loaded at
-// the end of a frame, 0.02 s frames calling Awake/Start/Update, coroutines, rigidbody motion and
-// trigger/collision messages from intersecting collider bounds. The host or a test drives it.
+// the end of a frame (calling OnDestroy on what they unload), 0.02 s frames calling
+// Awake/Start/Update, coroutines, rigidbody motion and trigger/collision messages from
+// intersecting collider bounds. The host or a test drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,6 +39,7 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index)
 		{
+			foreach (MonoBehaviour b in Live().Where(b => b.awoken && !b.gameObject.kept).ToList()) Call(b, "OnDestroy");
 			foreach (GameObject o in Objects.Where(o => !o.kept)) o.destroyed = true;
 			Objects.RemoveAll(o => o.destroyed);
 			Coroutines.RemoveAll(c => c.owner.gameObject.destroyed);
