@@ -84,7 +84,7 @@ public class  CarController : MonoBehaviour
 				// Stored as the RuntimePlatform enum's int value; Update compares against raw
 				// numbers, so an enum renumbering would change which input path runs.
 				platform=(int)Application.platform;
-				carscript=(CarController)transform.GetComponent("CarController");
+				carscript=GetComponent<CarController>();
 				flag = false;
 				isGameStart = false;
 				// These objects must exist in the scene by these exact names; Find returns null
@@ -107,7 +107,7 @@ public class  CarController : MonoBehaviour
 				divider=18;
 				enginePower=65;
 				//Set Full Driving
-				isFourWheelDrive=PlayerPrefs.GetInt("fourwheeldrive")==1?true:false;
+				isFourWheelDrive=PlayerPrefs.GetInt("fourwheeldrive")==1;
 				//Idle Sound
 				sound_carIdle = (AudioClip)Resources.Load("Sounds/Car Idle", typeof(AudioClip));
 				//Set Handle
@@ -127,12 +127,12 @@ public class  CarController : MonoBehaviour
 		/// Also shows or hides the pedal and gear controls, so they are hidden until this is called
 		/// with true.
 		/// </summary>
-		public void isGameStarted(bool str){
-				isGameStart=str;
-				gas.SetActive (str);
-				breakpad.SetActive (str);
-				gear.SetActive (str);
-				gear_base.SetActive (str);
+		public void isGameStarted(bool started){
+				isGameStart=started;
+				gas.SetActive (started);
+				breakpad.SetActive (started);
+				gear.SetActive (started);
+				gear_base.SetActive (started);
 
 		}
 
@@ -305,7 +305,7 @@ public class  CarController : MonoBehaviour
 								brake = GetComponent<Rigidbody>().mass * 0.09f;
 						}
 						// Example: 0.6 × 65 = 39 torque forward, or -39 in reverse.
-						power *= enginePower * 1f;
+						power *= enginePower;
 
 						// A missing "steering" key reads as 0, so steering from the steer field is
 						// the default. Otherwise tilt of ±1 g maps to ±20 degrees.

@@ -18,7 +18,7 @@ public class GameLogicScript : MonoBehaviour {
     GameObject resumeBtnObj;
     GameObject gameStop;
     GameObject frontWheel;
-    GameObject rareWheel;
+    GameObject rearWheel;
     GameObject helpScreen;
     float lapTime;
     bool isFuelReserve;
@@ -50,8 +50,8 @@ public class GameLogicScript : MonoBehaviour {
 	void Start () {
 
         // The rewarded-ad completion event is what starts the refill sequence, through
-        // OnSuperSonicRewardedVideoAdReward and then ExtendTime.
-        ConsoliAds.onRewardedVideoAdCompletedEvent += OnSuperSonicRewardedVideoAdReward;
+        // OnRewardedVideoAdReward and then ExtendTime.
+        ConsoliAds.onRewardedVideoAdCompletedEvent += OnRewardedVideoAdReward;
         hideHelpScreen();
 
         ResettingObj = GameObject.Find("ResettingObject");
@@ -113,7 +113,7 @@ public class GameLogicScript : MonoBehaviour {
         pauseText = GameObject.Find("PauseText");
 
         frontWheel = GameObject.Find("FL");
-        rareWheel = GameObject.Find("RR");
+        rearWheel = GameObject.Find("RR");
         nextLevelBtn = GameObject.Find("NextButton");
       
 
@@ -337,9 +337,6 @@ public class GameLogicScript : MonoBehaviour {
 
    void activeLevel() {
 
-       Vector3 frontPos = new Vector3(frontWheel.transform.position.x, frontWheel.transform.position.y, frontWheel.transform.position.z);
-       Vector3 rearPos = new Vector3(rareWheel.transform.position.x, rareWheel.transform.position.y, rareWheel.transform.position.z);
-
        if ((GameManager.Instance.isTheifCaught == false) && (checkDryPort == false) && (GameManager.Instance.collideWithPort))
        {
            Debug.Log("Current Level is" + GameManager.Instance.currentLevel);
@@ -545,10 +542,10 @@ public class GameLogicScript : MonoBehaviour {
     /// <summary>
     /// Position and rotation are both local, and the rotation is given as Euler angles in degrees.
     /// </summary>
-    void GameObjectPostion_Rotation_Method(GameObject cameraObject, float pX, float pY, float pZ, float rX, float rY, float rZ) {
+    void GameObjectPostion_Rotation_Method(GameObject targetObject, float pX, float pY, float pZ, float rX, float rY, float rZ) {
     
-        cameraObject.transform.localPosition = new Vector3(pX, pY, pZ);
-        cameraObject.transform.localRotation = Quaternion.Euler(rX, rY, rZ);
+        targetObject.transform.localPosition = new Vector3(pX, pY, pZ);
+        targetObject.transform.localRotation = Quaternion.Euler(rX, rY, rZ);
         
     }
 
@@ -779,13 +776,13 @@ public class GameLogicScript : MonoBehaviour {
         // The level is increased after showDialog, so the dialog (including the hidden Next button
         // on level 10) still sees the level that was just finished.
         GameManager.Instance.currentLevel++;
-        int testCounter = PlayerPrefs.GetInt("trackcounter", 0);
+        int levelCounter = PlayerPrefs.GetInt("trackcounter", 0);
         // The unlock counter goes up by at most one per win, never past 10, and only when the new
         // level is above it. For example, finishing level 3 makes currentLevel 4; a stored 3 then
         // becomes 4, while a stored 6 is left unchanged.
-        if ((testCounter < 10) && (GameManager.Instance.currentLevel > testCounter)) {
-            testCounter++;
-            PlayerPrefs.SetInt("trackcounter", testCounter);
+        if ((levelCounter < 10) && (GameManager.Instance.currentLevel > levelCounter)) {
+            levelCounter++;
+            PlayerPrefs.SetInt("trackcounter", levelCounter);
         }
         Time.timeScale = 0;
     }
@@ -798,7 +795,7 @@ public class GameLogicScript : MonoBehaviour {
        
     }
     //Reward for Free fuel Refill
-    void OnSuperSonicRewardedVideoAdReward()
+    void OnRewardedVideoAdReward()
     {
 
         Debug.Log("Enter in Video_________________");
@@ -816,7 +813,7 @@ public class GameLogicScript : MonoBehaviour {
     // A reloaded scene subscribes its own instance in Start, so this one must leave.
     void OnDestroy()
     {
-        ConsoliAds.onRewardedVideoAdCompletedEvent -= OnSuperSonicRewardedVideoAdReward;
+        ConsoliAds.onRewardedVideoAdCompletedEvent -= OnRewardedVideoAdReward;
     }
 
     void ExtendTime()

@@ -120,7 +120,7 @@ public class MainMenuScript : MonoBehaviour {
     public void HideHelpScreen()
     {
         ONClick_Sound();
-        isMainMenuEnable = true;;
+        isMainMenuEnable = true;
         helpScreen.SetActive(false);
     }
 
@@ -152,7 +152,7 @@ public class MainMenuScript : MonoBehaviour {
     public void SendEmail()
     {
         ONClick_Sound();
-        isMainMenuEnable = true;;
+        isMainMenuEnable = true;
         RateUs.SetActive(false);
 
         string email = ConsoliAds.Instance.supportEmail;
@@ -186,7 +186,7 @@ public class MainMenuScript : MonoBehaviour {
     {
         if (isMainMenuEnable)
         {
-            isMainMenuEnable = true;;
+            isMainMenuEnable = true;
             RateUs.SetActive(false);
             PlayerPrefs.SetString("RatingDate", System.DateTime.Now.ToString());
 
@@ -195,7 +195,7 @@ public class MainMenuScript : MonoBehaviour {
         }
         if (val == 1)
         {
-            isMainMenuEnable = true;;
+            isMainMenuEnable = true;
             RateUs.SetActive(false);
 
 
@@ -241,7 +241,7 @@ public class MainMenuScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Unity calls this on both pause and resume, so the event is logged either way.
+	/// Unity calls this on both pause and resume; the exit is logged on pause only.
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus)
 		{

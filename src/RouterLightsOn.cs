@@ -5,7 +5,7 @@ public class RouterLightsOn : MonoBehaviour {
 
 	public GameObject routerBlueLightOn;
 	public GameObject routerRedLightOn;
-	private int temp;
+	private int flashLoops;
 
 
 
@@ -17,9 +17,9 @@ public class RouterLightsOn : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// temp only rises inside the coroutine, so exactly two flash loops start, over the first
-		// two frames.
-		if(temp<=1){
+		// flashLoops only rises inside the coroutine, so exactly two flash loops start, over the
+		// first two frames.
+		if(flashLoops<=1){
 			StartCoroutine(Router_Flash_Light ());
 		}
 	}
@@ -27,7 +27,7 @@ public class RouterLightsOn : MonoBehaviour {
 
 	 IEnumerator Router_Flash_Light()
 	{
-		temp = temp + 1;
+		flashLoops = flashLoops + 1;
 
 		// Each cycle shows red for 0.5 s, then blue for 1 s, until the object is disabled or
 		// destroyed.

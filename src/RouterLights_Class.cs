@@ -4,14 +4,14 @@ using System.Collections;
 public class RouterLights_Class : MonoBehaviour {
 	public GameObject routerBlueLight;
 	public GameObject routerRedLight;
-	private int temp;
+	private int flashLoops;
 	// Use this for initialization
 	void Start () {
 		routerBlueLight.SetActive (false);
 		routerRedLight.SetActive (false);
 		// Start forces the status off, so the lights stay dark until it is set true.
 		GameManager.Instance.routerLightStatus = false;
-		temp = 0;
+		flashLoops = 0;
 	}
 
 	// Update is called once per frame
@@ -21,10 +21,11 @@ public class RouterLights_Class : MonoBehaviour {
 			routerBlueLight.SetActive (false);
 			routerRedLight.SetActive (false);
 			StopAllCoroutines ();
-			// Resetting temp lets up to two flash loops start again once the status turns true.
-			temp = 0;
-		} else if (GameManager.Instance.routerLightStatus == true && temp <= 1) {
-			// Runs on each frame while temp is 0 or 1, so two loops start.
+			// Resetting flashLoops lets up to two flash loops start again once the status turns
+			// true.
+			flashLoops = 0;
+		} else if (GameManager.Instance.routerLightStatus == true && flashLoops <= 1) {
+			// Runs on each frame while flashLoops is 0 or 1, so two loops start.
 			StartCoroutine (Router_Flash_Light ());
 		}
 
@@ -33,7 +34,7 @@ public class RouterLights_Class : MonoBehaviour {
 
 	IEnumerator Router_Flash_Light()
 	{
-		temp = temp + 1;
+		flashLoops = flashLoops + 1;
 
 		// Update stops the loop as soon as the status goes false and hides both lights.
 		while (GameManager.Instance.routerLightStatus == true) {

@@ -5,34 +5,33 @@ using System.Collections;
 
 public class ShakeCar : MonoBehaviour {
 	private float shakeTime;
-	private float tempValue;
+	private float shakeDelay;
 
 
 	// Use this for initialization
 	void Start () {
 		shakeTime = Time.time;
 		// The int overload excludes the max, giving a whole 5 to 14 seconds of delay.
-		tempValue = UnityEngine.Random.Range (5, 15);
+		shakeDelay = UnityEngine.Random.Range (5, 15);
 		GameManager.Instance.isCarShake = true;
 
 		// Shaking starts at once, because isCarShake was just set true.
-		StartCoroutine(Example());
+		StartCoroutine(Shake());
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (GameManager.Instance.isCarShake == true) {
-			// With tempValue 8, this window runs from 8 to 18 s after Start, and starts another
-			// Example loop each frame.
-			if (Time.time > (shakeTime + (tempValue)) && Time.time < (shakeTime + (tempValue) + 10)) {
-				StartCoroutine(Example());
+			// With shakeDelay 8, this window runs from 8 to 18 s after Start, and starts another
+			// Shake loop each frame.
+			if (Time.time > (shakeTime + (shakeDelay)) && Time.time < (shakeTime + (shakeDelay) + 10)) {
+				StartCoroutine(Shake());
 				Debug.Log ("Enter in shaking_____________________________________________________");
-			} else if (Time.time > (shakeTime + (tempValue) + 10)) {
-				// The z term minus itself is always 0, so the car is left level, facing 180
-				// degrees on Y.
-				gameObject.transform.localRotation = Quaternion.Euler (0f, 180f, (transform.rotation.eulerAngles.z) - (transform.rotation.eulerAngles.z));
+			} else if (Time.time > (shakeTime + (shakeDelay) + 10)) {
+				// The car is left level, facing 180 degrees on Y.
+				gameObject.transform.localRotation = Quaternion.Euler (0f, 180f, 0f);
 				Debug.Log ("Else Part Execute________________________" + transform.rotation.eulerAngles.z);
-				// Clearing the flag ends every Example loop at its next check.
+				// Clearing the flag ends every Shake loop at its next check.
 				GameManager.Instance.isCarShake = false;
 			}
 
@@ -40,7 +39,7 @@ public class ShakeCar : MonoBehaviour {
 
 
 	}
-	IEnumerator Example()
+	IEnumerator Shake()
 	{
 		while (GameManager.Instance.isCarShake) {
 			Debug.Log ("ExampleMethod....................-");

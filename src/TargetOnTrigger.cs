@@ -16,7 +16,7 @@ public class TargetOnTrigger : MonoBehaviour
 	}
 	void OnTriggerEnter (Collider c)
 		{
-				if (c.GetComponent<Collider>().gameObject.name.Contains("Player"))
+				if (c.gameObject.name.Contains("Player"))
 				{
 						Debug.Log("Car Collides");
 						GameManager.Instance.collideWithPort = true;
