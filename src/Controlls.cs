@@ -31,7 +31,7 @@ public class Controlls : MonoBehaviour {
 	private GameObject gameStop;
 	
 	private GameObject frontWheel;
-	private GameObject rareWheel;
+	private GameObject rearWheel;
 	private GameObject helpScreen;
 	private GameObject level;
 	private GameObject Car1onTrailer;
@@ -55,11 +55,9 @@ public class Controlls : MonoBehaviour {
 	private GameObject Forward ;
 	private GameObject Reverse;
 	
-	private float  childs;
+	private float  levelDivisor;
 	private  GameObject animationObj;
 	private bool checkDryPort;
-	
-	//New implementations
 	
 	public GameObject mapCamera;                                                                                                      /// Map Camera Object
 	private GameObject alarmOnBtn;                                                                                                     /// Alarm On Button
@@ -90,7 +88,6 @@ public class Controlls : MonoBehaviour {
 	public GameObject levelCompleteBarObj;
 	private bool barStatus;
 			
-	 //New Implementations
 	public GameObject[] directionalArrowArry;
 	/// Control the parkingCars onLevels
 	public void DisableGameObject(GameObject ObjToDisable)
@@ -159,8 +156,8 @@ public class Controlls : MonoBehaviour {
 	
 	public void MyCameraSetting(float localCameraDistance,float localCameraheight)
 	{
-		(GameObject.Find("Camera").GetComponent(typeof(RCCCarCamera)) as RCCCarCamera).distance=localCameraDistance; 
-		(GameObject.Find("Camera").GetComponent(typeof(RCCCarCamera)) as RCCCarCamera).height=localCameraheight;
+		GameObject.Find("Camera").GetComponent<RCCCarCamera>().distance=localCameraDistance; 
+		GameObject.Find("Camera").GetComponent<RCCCarCamera>().height=localCameraheight;
 	}
 	
 	public void Awake()
@@ -199,7 +196,7 @@ public class Controlls : MonoBehaviour {
 		{
 			carBunkerPlayerObj.SetActive(true);
 			busPlayerObj.SetActive(false);
-			if(GameManager.Instance.currentLevel==10)//Here Add For Demonstration Purpose
+			if(GameManager.Instance.currentLevel==10)
 			{
 				carBunkerPlayerObj.transform.position=new Vector3(164.0f,0.999f,412.0f);
 			}
@@ -266,24 +263,24 @@ public class Controlls : MonoBehaviour {
 		
 		
 		if(GameManager.Instance.currentLevel == 1)
-			childs =1f;
+			levelDivisor =1f;
 		else if(GameManager.Instance.currentLevel == 2)
-			childs = 2f;
+			levelDivisor = 2f;
 		else if(GameManager.Instance.currentLevel == 3)
-			childs = 3f;
+			levelDivisor = 3f;
 		else if(GameManager.Instance.currentLevel == 4)
-			childs = 4f;
+			levelDivisor = 4f;
 		else if(GameManager.Instance.currentLevel == 5)
-			childs = 5f;
+			levelDivisor = 5f;
 		else if(GameManager.Instance.currentLevel == 6)
-			childs = 6f;
+			levelDivisor = 6f;
 		else
-			childs = GameManager.Instance.currentLevel;
+			levelDivisor = GameManager.Instance.currentLevel;
 		
 		// Life and van speed shrink as levels rise: level 1 gives life 230 and vanMove 2, level 4
 		// gives 57.5 and 0.5.
-		GameManager.Instance.life = 230f/childs; // for game purpose
-		GameManager.Instance.vanMove = 2f/childs;
+		GameManager.Instance.life = 230f/levelDivisor; // for game purpose
+		GameManager.Instance.vanMove = 2f/levelDivisor;
 		 
 		showSettings = 1;
 		GameManager.Instance.activeLevels = false; // to enable the next level.
@@ -308,7 +305,7 @@ public class Controlls : MonoBehaviour {
 		pauseText = GameObject.Find("PauseText");
 		frontWheel = GameObject.Find("WheelFL");
 		ManaulControlls = GameObject.Find("Manual");
-		rareWheel = GameObject.Find("WheelRR");
+		rearWheel = GameObject.Find("WheelRR");
 		nextLevelBtn = GameObject.Find("NextButton");
 		helpScreen = GameObject.Find("HelpScreen");
 		timerObject = GameObject.Find("TimerTxt");
@@ -410,10 +407,10 @@ public class Controlls : MonoBehaviour {
 			AudioListener.pause=false;
 			animationCamera.gameObject.transform.position=new Vector3(965.3f, 3.8f, 298.1f);
 			animationCamera.gameObject.transform.rotation=Quaternion.Euler(8,142.8f,0);
-			(prison_And_Police_Array[7].GetComponent("splineMove")as MonoBehaviour).enabled=true;
+			prison_And_Police_Array[7].GetComponent<splineMove>().enabled=true;
 			prison_And_Police_Array[7].GetComponent<Animation>().Play("run soldier");
 			yield return new WaitForSeconds(1.0f);
-			(prison_And_Police_Array[8].GetComponent("splineMove") as MonoBehaviour).enabled=true;
+			prison_And_Police_Array[8].GetComponent<splineMove>().enabled=true;
 			prison_And_Police_Array[8].GetComponent<Animation>().Play("run soldier");
 			animationCamera.SetActive(true);
 			mainCamera.SetActive(false);
@@ -441,9 +438,9 @@ public class Controlls : MonoBehaviour {
 		// Animation holding it.
 		if(GameManager.Instance.currentLevel==5)
 		{
-			foreach(GameObject de in prison_And_Police_Array)
+			foreach(GameObject figure in prison_And_Police_Array)
 			{
-				de.GetComponent<Animation>().Play("Fire");	
+				figure.GetComponent<Animation>().Play("Fire");	
 			}
 		}
 	}
@@ -532,14 +529,12 @@ public class Controlls : MonoBehaviour {
 	
 	public IEnumerator activeLevel()
 	{
-	Vector3 frontWheel = new Vector3(this.frontWheel.transform.position.x,this.frontWheel.transform.position.y,this.frontWheel.transform.position.z );	
-	Vector3 rareWheel = new Vector3(this.rareWheel.transform.position.x,this.rareWheel.transform.position.y,this.rareWheel.transform.position.z);
 		
 	// The zone is reached only when both the front-left and rear-right wheel positions lie inside
 	// the DryPort collider bounds.
 	if(!GameManager.Instance.isTheifCaught && GameManager.Instance.countingStatus==true && !checkDryPort){
-			if ((GameObject.Find("DryPort").GetComponent(typeof(Collider)) as Collider).bounds.Contains(frontWheel)){
-				if((GameObject.Find("DryPort").GetComponent(typeof(Collider)) as Collider).bounds.Contains(rareWheel)){
+			if (GameObject.Find("DryPort").GetComponent<Collider>().bounds.Contains(frontWheel.transform.position)){
+				if(GameObject.Find("DryPort").GetComponent<Collider>().bounds.Contains(rearWheel.transform.position)){
 					checkDryPort=true;
 					AudioListener.pause=true;
 					speedZero =true;
@@ -563,7 +558,7 @@ public class Controlls : MonoBehaviour {
 						animationCamera.SetActive(true);
 						AnimationCamera_Position();
 						yield return new WaitForSeconds(1.0f);
-						StartCoroutine(ActiveAnimal_WayPointSCript());
+						StartCoroutine(ActivePrisonPolice_WayPointScript());
 						yield return new WaitForSeconds(1.0f);
 					}
 					// Steering and the timer stop after the branch above, so on cutscene levels
@@ -579,7 +574,7 @@ public class Controlls : MonoBehaviour {
 		}
 	}
 	
-	public	IEnumerator ActiveAnimal_WayPointSCript()
+	public	IEnumerator ActivePrisonPolice_WayPointScript()
 	{
 		//play animation for bandits
 					 foreach(GameObject prisonrObj in prison_And_Police_Array){
@@ -590,15 +585,15 @@ public class Controlls : MonoBehaviour {
 						{
 						prison_And_Police_Array[16].SetActive(true);
 						prison_And_Police_Array[16].GetComponent<Animation>().Play( "run soldier");
-						(prison_And_Police_Array[16].GetComponent("splineMove") as MonoBehaviour).enabled=true;
+						prison_And_Police_Array[16].GetComponent<splineMove>().enabled=true;
 						prison_And_Police_Array[17].SetActive(true);
 						prison_And_Police_Array[17].GetComponent<Animation>().Play( "run soldier");
-						(prison_And_Police_Array[17].GetComponent("splineMove") as MonoBehaviour).enabled=true;
+						prison_And_Police_Array[17].GetComponent<splineMove>().enabled=true;
 						Debug.Log("Enter in Level Four animation______________________");
 						break;
 						}
 						prisonrObj.GetComponent<Animation>().Play( "walk solldier");
-						(prisonrObj.GetComponent("splineMove") as MonoBehaviour).enabled=true;
+						prisonrObj.GetComponent<splineMove>().enabled=true;
 					 }
 					 // Level 5 plays its shoot-out on a fixed schedule: about 23 seconds after the
 					 // run starts, figures 4, 5, 6 and 18 fall in turn and gameWin follows.
@@ -958,7 +953,6 @@ public class Controlls : MonoBehaviour {
 		// Resume moves the dialog to x -8, not back to -890.
 		Time.timeScale = 1.0f;
 		
-		//Add for non-demonstration purpose
 		AudioListener.pause=false;
 		dialogBox.transform.localPosition = new Vector3(-8,0,6);
 	}
@@ -1107,9 +1101,9 @@ public class Controlls : MonoBehaviour {
 		// odd does the reverse.
 		if (GameManager.Instance.controlls%2==0){
 			ManaulControlls.SetActive(false);
-			(PlayerObj.GetComponent("WheelRotate") as MonoBehaviour).enabled =true;
+			PlayerObj.GetComponent<WheelRotate>().enabled =true;
 		}else{
-			(PlayerObj.GetComponent("WheelRotate") as MonoBehaviour).enabled =false;
+			PlayerObj.GetComponent<WheelRotate>().enabled =false;
 			ManaulControlls.SetActive(true);
 		}
 		GameManager.Instance.controlls++;
