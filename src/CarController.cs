@@ -42,7 +42,7 @@ public class  CarController : MonoBehaviour
  		public float totalRotation;
  		bool reachedMaxRotation;
 		bool isMouseUp;
-		int platform;
+		RuntimePlatform platform;
 		RaycastHit hitt;
 		public int i;
 		
@@ -81,9 +81,7 @@ public class  CarController : MonoBehaviour
 				
 				apply_gas = false;
 				apply_brakes = false;
-				// Stored as the RuntimePlatform enum's int value; Update compares against raw
-				// numbers, so an enum renumbering would change which input path runs.
-				platform=(int)Application.platform;
+				platform=Application.platform;
 				carscript=GetComponent<CarController>();
 				flag = false;
 				isGameStart = false;
@@ -154,7 +152,7 @@ public class  CarController : MonoBehaviour
 						Touch touch;
 						int tempTouch = Input.touchCount;
 						if (tempTouch == 0) {
-								if (platform == 11 || platform == 8) {
+								if (platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer) {
 										power = 0;
 										brake = 0;
 										apply_brakes = false;
@@ -164,7 +162,7 @@ public class  CarController : MonoBehaviour
 						touchDown = false;
 						// Mouse path. Gas acts while held, but brake and gear act only on the
 						// press frame, so holding brake does not repeat the gear toggle.
-						if (platform == 0 || platform == 7) {
+						if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor) {
 								ray = hcamera.ScreenPointToRay (Input.mousePosition);
 								if (Physics.Raycast (ray, out hit)) {
 										if (Input.GetMouseButton(0) && hit.collider.gameObject.name.Equals("Gas")){

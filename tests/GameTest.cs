@@ -28,7 +28,7 @@ public abstract class GameTest : IDisposable
 		Assert.DoesNotMatch("Exception: .*", Regex.Replace(output.ToString(), "Exception: .* at " + Regex.Escape(tolerated ?? "-"), ""));
 	}
 
-	/// <summary>Where the first commit's own code throws after the job is done, the test names the place.</summary>
+	/// <summary>Where the game's own code throws after the tested work is done, the test names the place.</summary>
 	protected string tolerated;
 
 	protected static GameManager Game { get { return GameManager.Instance; } }
